@@ -1,0 +1,89 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace UnityStandardAssets.Utility
+{
+	/// <summary>
+	/// Every entry is scheduled once in Awake. Delays count from then, in scaled time.
+	/// </summary>
+	public class TimedObjectActivator : MonoBehaviour
+	{
+		public enum Action
+		{
+			Activate,
+			Deactivate,
+			Destroy,
+			ReloadLevel,
+			Call
+		}
+
+		[Serializable]
+		public class Entry
+		{
+			public GameObject target;
+
+			public Action action;
+
+			public float delay;
+		}
+
+		[Serializable]
+		public class Entries
+		{
+			public Entry[] entries;
+		}
+
+		public TimedObjectActivator.Entries entries = new TimedObjectActivator.Entries();
+
+		private void Awake()
+		{
+			TimedObjectActivator.Entry[] array = this.entries.entries;
+			for (int i = 0; i < array.Length; i++)
+			{
+				TimedObjectActivator.Entry entry = array[i];
+				// Call entries match no case here and get no scheduled action.
+				switch (entry.action)
+				{
+				case TimedObjectActivator.Action.Activate:
+					base.StartCoroutine(this.Activate(entry));
+					break;
+				case TimedObjectActivator.Action.Deactivate:
+					base.StartCoroutine(this.Deactivate(entry));
+					break;
+				case TimedObjectActivator.Action.Destroy:
+					// Destroy takes its own delay, so this action needs no coroutine.
+					UnityEngine.Object.Destroy(entry.target, entry.delay);
+					break;
+				case TimedObjectActivator.Action.ReloadLevel:
+					base.StartCoroutine(this.ReloadLevel(entry));
+					break;
+				}
+			}
+		}
+
+		private IEnumerator Activate(TimedObjectActivator.Entry entry)
+		{
+			yield return new WaitForSeconds(entry.delay);
+			entry.target.SetActive(true);
+			yield break;
+		}
+
+		private IEnumerator Deactivate(TimedObjectActivator.Entry entry)
+		{
+			yield return new WaitForSeconds(entry.delay);
+			entry.target.SetActive(false);
+			yield break;
+		}
+
+		private IEnumerator ReloadLevel(TimedObjectActivator.Entry entry)
+		{
+			yield return new WaitForSeconds(entry.delay);
+			// Reloads the first loaded scene by name, which is not necessarily the one holding
+			// this component.
+			SceneManager.LoadScene(SceneManager.GetSceneAt(0).name);
+			yield break;
+		}
+	}
+}
