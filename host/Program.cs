@@ -49,12 +49,12 @@ public static class Host
 	public static string Do(string line)
 	{
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		float number = 0f;
-		bool hasNumber = words.Length == 3 && float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out number)
-			|| words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out number);
 		string command = words.Length > 0 ? words[0] : "";
 		string name = words.Length > 1 ? words[1] : "";
+		float number;
+		bool hasNumber = float.TryParse(words.Length > 0 ? words[words.Length - 1] : "", NumberStyles.Float, CultureInfo.InvariantCulture, out number);
 		GameObject player = GameObject.FindGameObjectWithTag("Player");
+		GameObject named = GameObject.Find(name);
 		switch (command + "/" + words.Length)
 		{
 			case "wait/2":
@@ -84,7 +84,7 @@ public static class Host
 				Input.Press(key);
 				return Frame();
 			case "slide/3":
-				Slider slider = Shown(name) == null ? null : Shown(name).GetComponent<Slider>();
+				Slider slider = named == null ? null : named.GetComponent<Slider>();
 				if (slider == null || !hasNumber)
 				{
 					return "No slider " + name + " here to move to " + words[2] + ".";
@@ -101,22 +101,21 @@ public static class Host
 			case "touch/2":
 			case "leave/2":
 			case "hit/2":
-				GameObject other = Shown(name);
-				if (player == null || other == null || other.GetComponent<Collider>() == null)
+				if (player == null || named == null || named.GetComponent<Collider>() == null)
 				{
 					return "No player, or nothing called " + name + " to touch here.";
 				}
 				if (command == "touch")
 				{
-					Engine.Touch(player, other);
+					Engine.Touch(player, named);
 				}
 				else if (command == "leave")
 				{
-					Engine.Leave(player, other);
+					Engine.Leave(player, named);
 				}
 				else
 				{
-					Engine.Hit(player, other);
+					Engine.Hit(player, named);
 				}
 				return Frame();
 			case "quit/1":
@@ -124,11 +123,6 @@ public static class Host
 				return null;
 		}
 		return "Unknown command: " + line;
-	}
-
-	static GameObject Shown(string name)
-	{
-		return GameObject.Find(name);
 	}
 
 	static IEnumerable<MonoBehaviour> Scripts()

@@ -112,7 +112,10 @@ public static class Scenes
 		for (int i = 0; i < 4; i++)
 		{
 			Animation banda = New("Banda" + (i + 1), general.Characters[i], tag: "Banda").AddComponent<Animation>();
-			general.Banda = general.Banda ?? banda;
+			if (i == 0)
+			{
+				general.Banda = banda;
+			}
 			general.Characters[i].SetActive(i == 0);
 		}
 		general.Rides = Numbered("Ride", 2, player);

@@ -19,6 +19,7 @@ public abstract class GameTest : IDisposable
 		General.next = false;
 		Levels_Script.levelNo = 0;
 		MainMenu.Leveltoload = 0;
+		RCC_Settings.Instance.useAccelerometerForSteering = false;
 		Host.Start(prefs);
 		Engine.printed.Clear();
 	}
