@@ -630,6 +630,7 @@ public class General : MonoBehaviour
     /// </summary>
     public void SkipFaltuPanel()
     {
+        beforefailtimer = 0;
         beforeFailPanel.SetActive(false);
         FailedForSure();
     }

@@ -90,6 +90,7 @@ public class RuleTests : GameTest
 		Assert.False(Shown("FailedUI"));
 		Do("click SkipFaltuPanel");
 		Assert.True(Shown("FailedUI"));
+		Assert.False(Shown("BeforeFailPanel"));
 	}
 
 	static string AdAfter(bool admobUsedUp, params string[] commands)
