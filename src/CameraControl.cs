@@ -27,16 +27,16 @@ public class CameraControl : MonoBehaviour
 			// Searched only while no target is set. It throws if nothing is tagged "Player".
 			this.target = GameObject.FindGameObjectWithTag("Player").transform;
 		}
-		float y = this.target.eulerAngles.y;
-		float num = this.target.position.y + this.height;
-		float y2 = base.transform.eulerAngles.y;
-		float num2 = base.transform.position.y;
-		y2 = Mathf.LerpAngle(y2, y, this.rotationDamping * Time.deltaTime);
-		num2 = Mathf.Lerp(num2, num, this.heightDamping * Time.deltaTime);
-		Quaternion rotation = Quaternion.Euler(0f, y2, 0f);
+		float wantedRotationAngle = this.target.eulerAngles.y;
+		float wantedHeight = this.target.position.y + this.height;
+		float currentRotationAngle = base.transform.eulerAngles.y;
+		float currentHeight = base.transform.position.y;
+		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, this.rotationDamping * Time.deltaTime);
+		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, this.heightDamping * Time.deltaTime);
+		Quaternion rotation = Quaternion.Euler(0f, currentRotationAngle, 0f);
 		base.transform.position = this.target.position;
 		base.transform.position -= rotation * Vector3.forward * this.distance;
-		base.transform.position = new Vector3(base.transform.position.x, num2, base.transform.position.z);
+		base.transform.position = new Vector3(base.transform.position.x, currentHeight, base.transform.position.z);
 		base.transform.LookAt(this.target);
 	}
 }

@@ -33,18 +33,18 @@ namespace UnityStandardAssets.Utility
 			{
 				return;
 			}
-			float y = target.eulerAngles.y;
-			float num = target.position.y + this.height;
-			float y2 = base.transform.eulerAngles.y;
-			float num2 = base.transform.position.y;
+			float wantedRotationAngle = target.eulerAngles.y;
+			float wantedHeight = target.position.y + this.height;
+			float currentRotationAngle = base.transform.eulerAngles.y;
+			float currentHeight = base.transform.position.y;
 			// The fraction per frame is damping × deltaTime. For example, 3 at 60 fps closes 5% of
 			// the gap, and 0 never follows.
-			y2 = Mathf.LerpAngle(y2, y, this.rotationDamping * Time.deltaTime);
-			num2 = Mathf.Lerp(num2, num, this.heightDamping * Time.deltaTime);
-			Quaternion rotation = Quaternion.Euler(0f, y2, 0f);
+			currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, this.rotationDamping * Time.deltaTime);
+			currentHeight = Mathf.Lerp(currentHeight, wantedHeight, this.heightDamping * Time.deltaTime);
+			Quaternion rotation = Quaternion.Euler(0f, currentRotationAngle, 0f);
 			base.transform.position = target.position;
 			base.transform.position -= rotation * Vector3.forward * this.distance;
-			base.transform.position = new Vector3(base.transform.position.x, num2, base.transform.position.z);
+			base.transform.position = new Vector3(base.transform.position.x, currentHeight, base.transform.position.z);
 			base.transform.LookAt(target);
 		}
 	}
