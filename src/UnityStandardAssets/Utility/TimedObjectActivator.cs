@@ -39,10 +39,8 @@ namespace UnityStandardAssets.Utility
 
 		private void Awake()
 		{
-			TimedObjectActivator.Entry[] array = this.entries.entries;
-			for (int i = 0; i < array.Length; i++)
+			foreach (TimedObjectActivator.Entry entry in this.entries.entries)
 			{
-				TimedObjectActivator.Entry entry = array[i];
 				// Call entries match no case here and get no scheduled action.
 				switch (entry.action)
 				{
@@ -67,14 +65,12 @@ namespace UnityStandardAssets.Utility
 		{
 			yield return new WaitForSeconds(entry.delay);
 			entry.target.SetActive(true);
-			yield break;
 		}
 
 		private IEnumerator Deactivate(TimedObjectActivator.Entry entry)
 		{
 			yield return new WaitForSeconds(entry.delay);
 			entry.target.SetActive(false);
-			yield break;
 		}
 
 		private IEnumerator ReloadLevel(TimedObjectActivator.Entry entry)
@@ -83,7 +79,6 @@ namespace UnityStandardAssets.Utility
 			// Reloads the first loaded scene by name, which is not necessarily the one holding
 			// this component.
 			SceneManager.LoadScene(SceneManager.GetSceneAt(0).name);
-			yield break;
 		}
 	}
 }
